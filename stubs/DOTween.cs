@@ -1,0 +1,3 @@
+// Stand-in for DOTween: the scripts use the namespace and call nothing in it.
+namespace DG.Tweening {
+}
