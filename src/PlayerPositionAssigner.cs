@@ -8,18 +8,18 @@ public class PlayerPositionAssigner : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (SwitchOnStart) {
-			// Only position is copied, never rotation; otherwise both objects are looked up by
-			// tag.
-			if(BasedonTrasnfrom)
-				PlayerTransform.position = PositionTransform.position;
-			else
-				GameObject.FindGameObjectWithTag (PlayerTag).transform.position = GameObject.FindGameObjectWithTag (PositionTag).transform.position;
+			ChangePosition ();
 		}
 	}
 
 	public void ChangePosition()
 	{
-		
+		// Only position is copied, never rotation; otherwise both objects are looked up by
+		// tag.
+		if(BasedonTrasnfrom)
+			PlayerTransform.position = PositionTransform.position;
+		else
+			GameObject.FindGameObjectWithTag (PlayerTag).transform.position = GameObject.FindGameObjectWithTag (PositionTag).transform.position;
 	}
 
 	

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FlightView : MonoBehaviour {
+
+	public GameObject Target;
+}
