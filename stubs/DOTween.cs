@@ -1,3 +1,3 @@
-// Stand-in for DOTween: the scripts use the namespace and call nothing in it.
+// Stand-in for DOTween: the scripts call nothing in it.
 namespace DG.Tweening {
 }

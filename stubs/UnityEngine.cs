@@ -1,13 +1,11 @@
-// Stand-in for the Unity engine and UnityEngine.UI: plain objects, a scene list and in-memory PlayerPrefs, no rendering.
-using System;
+// Stand-in for the Unity engine and UnityEngine.UI: plain objects, no rendering.
 using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine {
 	public record struct Vector3 (float x, float y, float z);
 	public record struct Quaternion (float x, float y, float z, float w);
-	public class Sprite {
-	}
+	public class Sprite { }
 
 	public class Component {
 		public GameObject gameObject { get; internal set; }
@@ -17,11 +15,8 @@ namespace UnityEngine {
 		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
 	}
 
-	public class MonoBehaviour : Component {
-	}
-
-	public class Collider : Component {
-	}
+	public class MonoBehaviour : Component { }
+	public class Collider : Component { }
 
 	public class Camera : Component {
 		public static Camera main => GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<Camera> ();
@@ -30,17 +25,17 @@ namespace UnityEngine {
 	public class Transform : Component {
 		public Vector3 position;
 		public Quaternion rotation;
-		List<Transform> children = new List<Transform> ();
+		List<Transform> children = new ();
 		public Transform GetChild (int index) => children[index];
 		public void SetParent (Transform parent) => parent.children.Add (this);
 	}
 
 	public class GameObject {
-		internal static List<GameObject> scene = new List<GameObject> ();
-		List<Component> components = new List<Component> ();
+		internal static List<GameObject> scene = new ();
+		List<Component> components = new ();
 		public string tag = "Untagged";
 		public Transform transform;
-		public bool activeSelf { get; private set; } = true;
+		public bool activeSelf = true;
 
 		public GameObject () {
 			scene.Add (this);
@@ -58,7 +53,7 @@ namespace UnityEngine {
 		public T GetComponent<T> () where T : Component => (T)components.Find (c => c is T);
 
 		public void SendMessage (string methodName) {
-			foreach (var c in components.ToArray ())
+			foreach (var c in components)
 				c.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke (c, null);
 		}
 
@@ -66,11 +61,11 @@ namespace UnityEngine {
 	}
 
 	public static class Debug {
-		public static void Log (object message) => Console.WriteLine (message);
+		public static void Log (object message) => System.Console.WriteLine (message);
 	}
 
 	public static class PlayerPrefs {
-		static Dictionary<string, int> values = new Dictionary<string, int> ();
+		static Dictionary<string, int> values = new ();
 		public static int GetInt (string key, int defaultValue = 0) => values.GetValueOrDefault (key, defaultValue);
 		public static void SetInt (string key, int value) => values[key] = value;
 	}
