@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests {
+public class JetsTests {
 	StringWriter log = new ();
 	JetSelection menu = Program.Menu (6);
 
-	public JobTests ()
+	public JetsTests ()
 	{
 		System.Console.SetOut (log);
 		Application.LoadLevel (null);
